@@ -29,6 +29,8 @@ namespace WiiNand
             // With PaddingMode.None the length is rounded up to 16-byte blocks; szIn must hold
             // that many bytes, e.g. iLen 20 needs 32.
             Decryptor.TransformBlock(szIn, 0, Byte.Round_Up(iLen, 16), szIn, 0);
+            Decryptor.Dispose();
+            iEngine.Dispose();
 
             return szIn;
         }
@@ -47,6 +49,8 @@ namespace WiiNand
 
             ICryptoTransform Encryptor = iEngine.CreateEncryptor();
             Encryptor.TransformBlock(szIn, 0, Byte.Round_Up(iLen, 16), szIn, 0);
+            Encryptor.Dispose();
+            iEngine.Dispose();
 
             return szIn;
         }
